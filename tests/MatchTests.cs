@@ -48,4 +48,19 @@ public class MatchTests
         Assert.Equal("Red", player.NameId);
         Assert.Contains(player.netIdentity, GameManager.AllPlayerDoAction);
     }
+
+    [Fact]
+    public void ClientsAreReadyOnceEveryClientBeganItsGame()
+    {
+        MatchScene.Load(2, 4).NetworkManagerStartServer();
+        Player local = MatchScene.Join(true);
+        Player other = MatchScene.Join(false);
+
+        other.ClientIsReady();
+        other.BeginGame(other.netIdentity, true, 2);
+        Assert.False(Player.ClientsAreReady());
+
+        local.BeginGame(local.netIdentity, true, 2);
+        Assert.True(Player.ClientsAreReady());
+    }
 }

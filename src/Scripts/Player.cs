@@ -107,6 +107,11 @@ public class Player : NetworkBehaviour
     {
         bool result = true;
 
+        foreach (NetworkConnectionToClient connection in NetworkServer.connections.Values)
+        {
+            result = result && ReadyClients.Contains(connection.identity);
+        }
+
         return result;
     }
 
