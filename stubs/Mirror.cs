@@ -58,9 +58,9 @@ namespace Mirror
     {
         public static NetworkManager singleton;
 
-        public string networkAddress = "localhost";
-        public string onlineScene = "";
-        public string offlineScene = "";
+        public string networkAddress;
+        public string onlineScene;
+        public string offlineScene;
 
         public virtual void Awake()
         {

@@ -21,7 +21,7 @@ namespace UnityEngine
 
     public class Camera
     {
-        public static Camera main = null;
+        public static Camera main;
     }
 
     public class Component
@@ -70,7 +70,7 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Additive }
 
     public static class SceneManager
     {
